@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class AnimationController : MonoBehaviour {
+    Animator _anim;
+    // Use this for initialization
+    void Start () {
+        _anim = gameObject.GetComponent<Animator>();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+
+    public void AnimationPlay()
+    {
+
+        if (_anim != null)
+        {
+            _anim.SetBool("Deathtrue", true);
+            Debug.Log("Animation Played");
+            // GetCurrentAnimatorClipInfo returns an array, so this is the count of clips playing
+            // on layer 0. The death flag clears that many seconds plus 7 later.
+            float currentAnimationlength = _anim.GetCurrentAnimatorClipInfo(0).Length;
+            Invoke("resetenimation", currentAnimationlength+7);
+
+        }
+    }
+
+    public void resetenimation()
+    {
+        _anim.SetBool("Deathtrue", false);
+    }
+    public void Attackinganimation()
+    {
+        if (_anim!=null)
+        {
+            _anim.SetTrigger("Attacking");
+            Debug.Log("Animation Attacking");
+        }
+    }
+}
