@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.AI;
 using UnityEngine.SceneManagement;
 public class EnemyManager : MonoBehaviour {
     public GameObject _Enemy;

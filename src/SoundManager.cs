@@ -58,12 +58,12 @@ public class SoundManager : MonoBehaviour
 
 	public void Sounds()
 	{
-	
+		GameRecord.sound = 1 - GameRecord.sound;
 	}
 
 	public void Musics()
 	{
-	
+		GameRecord.Music = 1 - GameRecord.Music;
 	}
 	public void BackGroundfunc()
 	{
