@@ -60,7 +60,7 @@ public static class Scenes
         handler.Pistol = Gun("Pistol", handler, "Fire", 0.2f);
         handler.ShotGun = Gun("ShotGun", handler, "ShotgunFire", 0.8f);
         handler.firebutton = ui.Fireacc;
-        Box(Obj("GameOver", player.transform, 0, 0, 2), 1, 2, 2, true, "GameOver");
+        Box(Obj("GameOverTrigger", player.transform, 0, 0, 2), 1, 2, 2, true, "GameOver");
         Box(Obj("NewWaveGeneration", player.transform, 0, 0, -4, typeof(NewWaveGeneration)), 200, 10, 1, true, "Untagged");
 
         // The road
