@@ -56,7 +56,6 @@ namespace UnityEngine
     {
         public Transform transform;
         public Vector3 point;
-        public Collider collider;
     }
 
     public class Camera : Behaviour
@@ -94,7 +93,7 @@ namespace UnityEngine
                 {
                     nearest = t;
                     hit = true;
-                    hitInfo = new RaycastHit { transform = c.transform, point = ray.origin + ray.direction * t, collider = c };
+                    hitInfo = new RaycastHit { transform = c.transform, point = ray.origin + ray.direction * t };
                 }
             }
             return hit;

@@ -70,7 +70,7 @@ namespace UnityEngine
     {
         static readonly System.Random random = new System.Random();
         // The upper bound is excluded, as with the engine's int overload.
-        public static int Range(int min, int max) { return min < max ? random.Next(min, max) : min; }
+        public static int Range(int min, int max) { return random.Next(min, max); }
     }
 
     public static class Time

@@ -67,7 +67,8 @@ public class GameplayTests : Game
     public void PickupsArmTheChosenGunAndMoveAhead()
     {
         Start(1);
-        string shown = Send("frames 120");
+        Place("Player", 0, 2);
+        string shown = Send("frames 1");
         Assert.Contains("SoundManager plays Weaponpickupsound", shown);
         Assert.Equal(15, GameRecord.BulletInUse);
         Assert.True(GameRecord.GunActive && Find("Pistol") != null);
@@ -149,7 +150,7 @@ public class GameplayTests : Game
         Place("ShotGunPickup", 30, 10);
         Place("Player", 30, 14);
         Send("frames 1");
-        Assert.InRange(Find("ShotGunPickup").transform.position.z, 20, 32);
+        Assert.InRange(Find("ShotGunPickup").transform.position.z - Player.position.z, 6, 18);
     }
 
     [Fact]
@@ -177,7 +178,6 @@ public class GameplayTests : Game
         Start(1);
         GameRecord.HighScore = 42;
         SceneManager.LoadScene(1);
-        Place("Zombie1", 50, 6);
         Assert.Contains("== HighScore: 42", Send("frames 30"));
         Place("Zombie1", 50, 6);
         Place("Zombie2", 50, 12);

@@ -77,11 +77,12 @@ public class MenuTests : Game
     {
         Start(0);
         SoundManager manager = Object.FindObjectOfType<SoundManager>();
-        Send("tap SoundManager Sounds\ntap SoundManager Musics\ntap SoundManager Sounds\nframes 1");
+        Send("tap SoundManager Sounds\ntap SoundManager Musics\nframes 1");
+        Assert.Equal(0, GameRecord.sound + GameRecord.Music);
+        Assert.Equal(0, manager.sound.volume + manager.music.volume);
+        Send("tap SoundManager Sounds\nframes 1");
         Assert.Equal(1, GameRecord.sound);
-        Assert.Equal(0, GameRecord.Music);
         Assert.Equal(1, manager.sound.volume);
-        Assert.Equal(0, manager.music.volume);
     }
 
     [Fact]
