@@ -48,11 +48,7 @@ namespace UnityEngine
                 if (go.activeInHierarchy)
                     foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
                         if (!b.awoken)
-                        {
-                            b.awoken = true;
-                            Call(b, "Awake");
-                            Call(b, "OnEnable");
-                        }
+                            b.Enable();
         }
 
         // Every object not kept by DontDestroyOnLoad goes; the scene's builder makes the new one.

@@ -43,22 +43,18 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            Engine.building++;
-            GameObject clone = ((GameObject)(Object)original).Clone(null);
-            clone.name += "(Clone)";
-            Engine.building--;
-            Engine.Wake();
-            return (T)(Object)clone;
+            return Instantiate(original, ((GameObject)(Object)original).transform.position, Quaternion.identity);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             Engine.building++;
-            T clone = Instantiate(original);
-            ((GameObject)(Object)clone).transform.position = position;
+            GameObject clone = ((GameObject)(Object)original).Clone(null);
+            clone.name += "(Clone)";
+            clone.transform.position = position;
             Engine.building--;
             Engine.Wake();
-            return clone;
+            return (T)(Object)clone;
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -126,14 +122,7 @@ namespace UnityEngine
         void Enable()
         {
             foreach (MonoBehaviour b in GetComponents<MonoBehaviour>())
-            {
-                if (!b.awoken)
-                {
-                    b.awoken = true;
-                    Engine.Call(b, "Awake");
-                }
-                Engine.Call(b, "OnEnable");
-            }
+                b.Enable();
             foreach (Transform child in transform.children.ToArray())
                 if (child.gameObject.activeSelf)
                     child.gameObject.Enable();
@@ -165,11 +154,7 @@ namespace UnityEngine
             Add(c);
             MonoBehaviour b = c as MonoBehaviour;
             if (b != null && inScene && Engine.building == 0 && activeInHierarchy)
-            {
-                b.awoken = true;
-                Engine.Call(b, "Awake");
-                Engine.Call(b, "OnEnable");
-            }
+                b.Enable();
             return c;
         }
 
@@ -294,6 +279,17 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
+
+        // Awake the first time, then OnEnable.
+        internal void Enable()
+        {
+            if (!awoken)
+            {
+                awoken = true;
+                Engine.Call(this, "Awake");
+            }
+            Engine.Call(this, "OnEnable");
+        }
 
         public void Invoke(string methodName, float time)
         {

@@ -76,17 +76,12 @@ namespace UnityEngine
     {
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
-        static List<Collider> Colliders()
-        {
-            return new List<Collider>(Object.FindObjectsOfType<Collider>());
-        }
-
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();
             float nearest = maxDistance;
             bool hit = false;
-            foreach (Collider c in Colliders())
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
             {
                 float t = (layerMask & (1 << c.gameObject.layer)) != 0 ? c.Enter(ray) : -1;
                 if (t >= 0 && t <= nearest)
@@ -103,11 +98,11 @@ namespace UnityEngine
         // boxes overlap now and did not on the frame before.
         internal static void Step()
         {
-            List<Collider> all = Colliders();
+            Collider[] all = Object.FindObjectsOfType<Collider>();
             var now = new HashSet<(Collider, Collider)>();
             var entered = new List<(Collider, Collider)>();
-            for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+            for (int i = 0; i < all.Length; i++)
+                for (int j = i + 1; j < all.Length; j++)
                 {
                     Collider a = all[i], b = all[j];
                     if ((a.isTrigger || b.isTrigger) && a.Overlaps(b))
