@@ -19,9 +19,9 @@ public class AnimationController : MonoBehaviour {
         {
             _anim.SetBool("Deathtrue", true);
             Debug.Log("Animation Played");
-            // GetCurrentAnimatorClipInfo returns an array, so this is the count of clips playing
-            // on layer 0. The death flag clears that many seconds plus 7 later.
-            float currentAnimationlength = _anim.GetCurrentAnimatorClipInfo(0).Length;
+            // The death flag clears the length of the clip playing on layer 0, plus 7 seconds,
+            // later.
+            float currentAnimationlength = _anim.GetCurrentAnimatorClipInfo(0)[0].clip.length;
             Invoke("resetenimation", currentAnimationlength+7);
 
         }

@@ -79,7 +79,8 @@ public class BulletLuncher : MonoBehaviour {
             {
                 // The shotgun uses three rays at x = width/2, width/1.7 and width/2.3. On a
                 // 1080-wide screen that is 540, about 635 and about 470. Each ray that hits calls
-                // onRayHit separately, so one zombie can be hit more than once per shot.
+                // onRayHit separately, so one zombie can be hit more than once per shot; it counts
+                // one kill.
                 Ray rayforwardmain1 = _GunCamera.ScreenPointToRay(new Vector2(Screen.width / 2, Screen.height / 2));
                 Ray rayforwardleft = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 1.7f), Screen.height / 2));
                 Ray rayforwardright = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 2.3f), Screen.height /2));

@@ -70,10 +70,12 @@ public class EnemyManager : MonoBehaviour {
 
    public void onRayHit()
     {
+        if (gameObject.tag == "newwavegenerator")
+            return;
         gameObject.tag = "newwavegenerator";
         if (_Enemy!=null)
             _Enemy.gameObject.GetComponent<AnimationController>().AnimationPlay();
-        // Every call adds one kill to the in-game count.
+        // Each zombie counts one kill; rays that hit it again while it is dying count none.
         GameRecord.InGameZombieKilled++;
     }
 

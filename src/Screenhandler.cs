@@ -104,10 +104,6 @@ public class Screenhandler : MonoBehaviour
         Load.GetComponent<RectTransform>().localPosition = new Vector3(1, 1, 1);
         Load.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
-        if (_referencetosoundmanager != null)
-        {
-            _referencetosoundmanager.OnButtonClick();
-        }
         if (SceneManager.GetActiveScene() == SceneManager.GetSceneAt(0))
         {
 			SceneManager.LoadScene (1);

@@ -96,7 +96,7 @@ public class SoundManager : MonoBehaviour
 	
 	public void PlayMusic() // Handle musicplay
 	{
-		sound.PlayOneShot (backgroundmusic);
+		music.PlayOneShot (backgroundmusic);
 	}
 
 	public void ZombiekillingPlayer()

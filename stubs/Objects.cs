@@ -323,6 +323,7 @@ namespace UnityEngine
 
     public struct AnimatorClipInfo
     {
+        public AnimationClip clip;
     }
 
     public class Animator : Behaviour
@@ -348,8 +349,11 @@ namespace UnityEngine
             return parameters.TryGetValue(name, out value) && value;
         }
 
-        // One state plays on a layer: its clip.
-        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) { return new AnimatorClipInfo[1]; }
+        // One state plays on a layer: its clip, one second long.
+        public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex)
+        {
+            return new[] { new AnimatorClipInfo { clip = new AnimationClip { length = 1 } } };
+        }
     }
 
     public static class Resources

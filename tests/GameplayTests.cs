@@ -105,7 +105,7 @@ public class GameplayTests : Game
         Armed("ShotGunPickup", 1);
         Send("key F\nframes 1\nkey F\nframes 1");
         Assert.Equal(9, GameRecord.BulletInUse);
-        Assert.Equal(3, GameRecord.InGameZombieKilled);
+        Assert.Equal(1, GameRecord.InGameZombieKilled);
         Send("frames 24\nkey F\nframes 1");
         Assert.Equal(8, GameRecord.BulletInUse);
     }
