@@ -20,6 +20,7 @@ public static class Program
     {
         Start(0);
         Run(Console.In);
+        PlayerPrefs.Save();
     }
 
     // Registers the builders and loads a scene, showing its first frame.

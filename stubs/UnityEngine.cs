@@ -136,7 +136,8 @@ namespace UnityEngine
         public static void DrawSphere(Vector3 center, float radius) { Debug.Log("Gizmos.DrawSphere " + center + " radius " + radius + " " + color); }
     }
 
-    // Saved values live in a plain file, so they outlive the program.
+    // Saved values live in a plain file, so they outlive the program. Set and DeleteAll change
+    // them in memory; Save writes the file, as the engine does at quit.
     public static class PlayerPrefs
     {
         public static string path = "PlayerPrefs.txt";
@@ -155,12 +156,6 @@ namespace UnityEngine
                     }
             }
             return values;
-        }
-
-        static void Set(string key, string value)
-        {
-            Values()[key] = value;
-            Save();
         }
 
         public static void Save()
@@ -183,13 +178,8 @@ namespace UnityEngine
             return Values().TryGetValue(key, out value) ? float.Parse(value, CultureInfo.InvariantCulture) : defaultValue;
         }
 
-        public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-
-        public static void DeleteAll()
-        {
-            Values().Clear();
-            Save();
-        }
+        public static void SetInt(string key, int value) { Values()[key] = value.ToString(CultureInfo.InvariantCulture); }
+        public static void SetFloat(string key, float value) { Values()[key] = value.ToString("R", CultureInfo.InvariantCulture); }
+        public static void DeleteAll() { Values().Clear(); }
     }
 }
