@@ -66,7 +66,7 @@ public class BulletLuncher : MonoBehaviour {
                     Instantiate(bloodsplatter, hit.point, Quaternion.identity);
                 }
                 Gun.gameObject.GetComponent<Animation>().Play("Fire");
-                BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity) as GameObject;
+                BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity);
                 if (_referncetosoundmanager != null)
                     _referncetosoundmanager.PistolFire();
                 // The BulletInUse setter drops negative values, so decrementing at 0 leaves it at
@@ -109,7 +109,7 @@ public class BulletLuncher : MonoBehaviour {
 
                 Gun.gameObject.GetComponent<Animation>().Play("ShotgunFire");
                 float currentAnimationlength = Gun.gameObject.GetComponent<Animation>().GetClip("ShotgunFire").length;
-                BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity) as GameObject;
+                BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity);
                 if (_referncetosoundmanager != null)
                     _referncetosoundmanager.ShotGunFire();
                 GameRecord.BulletInUse--;

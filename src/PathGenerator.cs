@@ -9,7 +9,7 @@ public class PathGenerator : MonoBehaviour
 	void Start ()
 	{
 		Player = GameObject.FindGameObjectWithTag ("Player");
-		_refFpsCamera = ((FpsCamera)FindObjectOfType<FpsCamera>()).GetComponent<FpsCamera>();
+		_refFpsCamera = FindObjectOfType<FpsCamera>().GetComponent<FpsCamera>();
 		
 	}
 	

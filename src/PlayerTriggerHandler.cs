@@ -15,7 +15,7 @@ public class PlayerTriggerHandler : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		_refEnvGenerator = ((EnvGenerator)FindObjectOfType<EnvGenerator>()).GetComponent<EnvGenerator>();
+		_refEnvGenerator = FindObjectOfType<EnvGenerator>().GetComponent<EnvGenerator>();
 		_referencetosoundmanager =GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
 		
 		GameRecord.InGameZombieKilled = 0;
@@ -94,7 +94,7 @@ public class PlayerTriggerHandler : MonoBehaviour
 				_referencetosoundmanager.Pickup();
 			}
 
-			((AmoGenerator)other.gameObject.GetComponent<AmoGenerator>()).ResetPos_Amoposition();
+			other.gameObject.GetComponent<AmoGenerator>().ResetPos_Amoposition();
 			GameRecord.BulletInUse = 15;
 			ShotGun.gameObject.SetActive(false);
 			Pistol.gameObject.SetActive(true);
@@ -108,7 +108,7 @@ public class PlayerTriggerHandler : MonoBehaviour
 				_referencetosoundmanager.Pickup();
 			}
 
-			((AmoGenerator)other.gameObject.GetComponent<AmoGenerator>()).ResetPos_Amoposition();
+			other.gameObject.GetComponent<AmoGenerator>().ResetPos_Amoposition();
 			GameRecord.BulletInUse = 10;
 			Pistol.gameObject.SetActive(false);
 			ShotGun.gameObject.SetActive(true);

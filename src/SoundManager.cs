@@ -51,8 +51,8 @@ public class SoundManager : MonoBehaviour
 		}
 		else
 		{
-			music.volume = (float)GameRecord.Music;
-			sound.volume = (float)GameRecord.sound;
+			music.volume = GameRecord.Music;
+			sound.volume = GameRecord.sound;
 		}
 	}
 

@@ -20,7 +20,7 @@ public class TileManager : MonoBehaviour
 		//The list is contain our active tiles
 		activeTiles = new List<GameObject> ();
 		player = GameObject.FindGameObjectWithTag ("Player");
-		_refFpsCamera = ((FpsCamera)FindObjectOfType<FpsCamera>()).GetComponent<FpsCamera>();
+		_refFpsCamera = FindObjectOfType<FpsCamera>().GetComponent<FpsCamera>();
 
 		for(int i =0 ; i< amnTileOnScreen ;i++)
 		{
@@ -49,11 +49,11 @@ public class TileManager : MonoBehaviour
 		GameObject go;
 		if(prefabindex == -1)
 		{
-			go =  Instantiate(tilePrefab[RandomPrefabeindex()]) as GameObject;
+			go =  Instantiate(tilePrefab[RandomPrefabeindex()]);
 		}
 		else
 		{
-			go =  Instantiate(tilePrefab[prefabindex]) as GameObject;
+			go =  Instantiate(tilePrefab[prefabindex]);
 
 		}
 		go.transform.SetParent(this.transform);

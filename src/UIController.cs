@@ -113,7 +113,7 @@ public class UIController : MonoBehaviour
 	}
 	public void Fire_Button()
 	{
-		_referenceBulletLuncher = ((BulletLuncher)FindObjectOfType<BulletLuncher>()).GetComponent<BulletLuncher>();
+		_referenceBulletLuncher = FindObjectOfType<BulletLuncher>().GetComponent<BulletLuncher>();
 		_referenceBulletLuncher.Fired ( );
 	}
 
