@@ -14,7 +14,7 @@ public class BulletLuncher : MonoBehaviour {
     public bool IsFiredReady;
 
     private PlayerTriggerHandler _ReferencePlayerTriggerHandler;
-    private SoundManager _referncetosoundmanager;
+    private SoundManager _referencetosoundmanager;
     public Camera _GunCamera;
     public GameObject bloodsplatter;
     public LayerMask zombieLayer;
@@ -32,7 +32,7 @@ public class BulletLuncher : MonoBehaviour {
     // Use this for initialization
     void Start () {
         _ReferencePlayerTriggerHandler = FindObjectOfType<PlayerTriggerHandler>();
-        _referncetosoundmanager = GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
+        _referencetosoundmanager = GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
     }
 
     // Update is called once per frame
@@ -67,8 +67,8 @@ public class BulletLuncher : MonoBehaviour {
                 }
                 Gun.gameObject.GetComponent<Animation>().Play("Fire");
                 BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity);
-                if (_referncetosoundmanager != null)
-                    _referncetosoundmanager.PistolFire();
+                if (_referencetosoundmanager != null)
+                    _referencetosoundmanager.PistolFire();
                 // The BulletInUse setter drops negative values, so decrementing at 0 leaves it at
                 // 0.
                 GameRecord.BulletInUse--;
@@ -110,8 +110,8 @@ public class BulletLuncher : MonoBehaviour {
                 Gun.gameObject.GetComponent<Animation>().Play("ShotgunFire");
                 float currentAnimationlength = Gun.gameObject.GetComponent<Animation>().GetClip("ShotgunFire").length;
                 BulletObject = Instantiate(Bullet.gameObject, this.transform.position, Quaternion.identity);
-                if (_referncetosoundmanager != null)
-                    _referncetosoundmanager.ShotGunFire();
+                if (_referencetosoundmanager != null)
+                    _referencetosoundmanager.ShotGunFire();
                 GameRecord.BulletInUse--;
                 Debug.Log("bullets" + GameRecord.BulletInUse);
                 // This blocks further shotgun fire until fireok runs, one ShotgunFire clip length

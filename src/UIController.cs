@@ -10,7 +10,7 @@ public class UIController : MonoBehaviour
 	public Button fire2;
 	public Button fire3;
 	BulletLuncher _referenceBulletLuncher;
-	SoundManager _referenncetosoundmanager;
+	SoundManager _referencetosoundmanager;
 	// Use this for initialization
 	void Start ()
 	{
@@ -19,7 +19,7 @@ public class UIController : MonoBehaviour
 		{
 			theScript.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("GameStart").SetEventValue(1));
 		}
-		_referenncetosoundmanager = GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
+		_referencetosoundmanager = GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
 		Fireacc.gameObject.SetActive(false);
 		fire1.gameObject.SetActive(false);
 		fire2.gameObject.SetActive(false);
