@@ -81,26 +81,26 @@ public class BulletLuncher : MonoBehaviour {
                 // 1080-wide screen that is 540, about 635 and about 470. Each ray that hits calls
                 // onRayHit separately, so one zombie can be hit more than once per shot; it counts
                 // one kill.
-                Ray rayforwardmain1 = _GunCamera.ScreenPointToRay(new Vector2(Screen.width / 2, Screen.height / 2));
-                Ray rayforwardleft = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 1.7f), Screen.height / 2));
-                Ray rayforwardright = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 2.3f), Screen.height /2));
+                Ray rayforwardmain = _GunCamera.ScreenPointToRay(new Vector2(Screen.width / 2, Screen.height / 2));
+                Ray rayforwardright = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 1.7f), Screen.height / 2));
+                Ray rayforwardleft = _GunCamera.ScreenPointToRay(new Vector2((Screen.width / 2.3f), Screen.height /2));
                 RaycastHit hit;
                 
                 // The shotgun reaches 5 units, against the pistol's 3.
                 int layermask = 1 << 9;
-                if (Physics.Raycast(rayforwardmain1, out hit,5,layermask))
+                if (Physics.Raycast(rayforwardmain, out hit,5,layermask))
                 {
                     hit.transform.GetComponent<EnemyManager>().onRayHit();
                     Instantiate(bloodsplatter, hit.point, Quaternion.identity);
                 }
 
-                if (Physics.Raycast(rayforwardleft, out hit, 5, layermask))
+                if (Physics.Raycast(rayforwardright, out hit, 5, layermask))
                 {
                     hit.transform.GetComponent<EnemyManager>().onRayHit();
                     Instantiate(bloodsplatter, hit.point, Quaternion.identity);
                 }
 
-                if (Physics.Raycast(rayforwardright, out hit,5,layermask))
+                if (Physics.Raycast(rayforwardleft, out hit,5,layermask))
                 {
                     hit.transform.GetComponent<EnemyManager>().onRayHit();
                     Instantiate(bloodsplatter, hit.point, Quaternion.identity);
