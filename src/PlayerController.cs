@@ -15,7 +15,7 @@ public class PlayerController : MonoBehaviour {
 	public bool MouseTriggerright;
 	public bool MouseTriggerleft;
 	
-	float temp;
+	float horizontalInput;
 
 	AudioSource _audio;
 	void Start () 
@@ -32,28 +32,28 @@ public class PlayerController : MonoBehaviour {
 		{
 			if(GameRecord.controllerindex == 0)
 			{
-				temp = Input.acceleration.x ;
+				horizontalInput = Input.acceleration.x ;
 			}
 			else
 			{
 				
 				if(MouseTriggerleft)
 				{
-					temp = -1;
+					horizontalInput = -1;
 				}
 				if(MouseTriggerright)
 				{
-					temp = 1;
+					horizontalInput = 1;
 				}
 				else if(!MouseTriggerright && !MouseTriggerleft)
 				{
-					temp = 0;
+					horizontalInput = 0;
 				}
 			}
 
-			finalVelocity = Sign(temp) * transform.right * Time.deltaTime * horizontalSpeed;
+			finalVelocity = Sign(horizontalInput) * transform.right * Time.deltaTime * horizontalSpeed;
 
-			if(Mathf.Abs(temp) > 0.1f)
+			if(Mathf.Abs(horizontalInput) > 0.1f)
 			{
 				transform.position += finalVelocity;
 

@@ -10,7 +10,7 @@ public class PlayerTriggerHandler : MonoBehaviour
 	public GameObject FpsCamera;
 	private SoundManager _referencetosoundmanager;
 	public GameObject _Enemy;
-	int temp;
+	int nextTileIndex;
 
 	// Use this for initialization
 	void Start ()
@@ -31,14 +31,14 @@ public class PlayerTriggerHandler : MonoBehaviour
 	{
 		if(other.tag == "Collider")
 		{
-			if(temp == 3)
+			if(nextTileIndex == 3)
 			{
-				temp = 0;
+				nextTileIndex = 0;
 			}
 			if(_refEnvGenerator != null)
 			{
-				_refEnvGenerator.ResetPos(temp);
-				temp++;
+				_refEnvGenerator.ResetPos(nextTileIndex);
+				nextTileIndex++;
 			}
 			else
 			{

@@ -14,10 +14,10 @@ public class UIController : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GoogleAnalyticsV4 theScript = FindObjectOfType<GoogleAnalyticsV4> ();
-		if (theScript != null)
+		GoogleAnalyticsV4 analytics = FindObjectOfType<GoogleAnalyticsV4> ();
+		if (analytics != null)
 		{
-			theScript.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("GameStart").SetEventValue(1));
+			analytics.LogEvent(new EventHitBuilder().SetEventCategory("GameStart").SetEventAction("GameStart").SetEventValue(1));
 		}
 		_referencetosoundmanager = GameObject.FindWithTag("SoundManager").GetComponent<SoundManager>();
 		Fireacc.gameObject.SetActive(false);
